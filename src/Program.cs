@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace FlipSlide
+{
+    static class Program
+    {
+        [MTAThread]
+        static void Main()
+        {
+            // Blocks until MainForm closes, and then the application exits.
+            Application.Run(new MainForm());
+        }
+    }
+}
