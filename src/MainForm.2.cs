@@ -13,14 +13,6 @@ namespace FlipSlide
 {
     public partial class MainForm : Form
     {
-        //Class Items
-        SystemState Timechange;
-        SystemState mailchange1;
-        SystemState mailchange2;
-        SystemState taskchange;
-        SystemState datechange;
-        SystemState connectchange;
-
         private void MainForm_Load(object sender, EventArgs e)
         {
             #region Screen Resolution Resize
@@ -266,71 +258,71 @@ namespace FlipSlide
             #endregion
 
             #region Sound Initializations
-            sclick = new Sound(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "click.wav"));
-            sslide = new Sound(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "slide.wav"));
-            serror = new Sound(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "stop.wav"));
+            sclick = new Sound(flthemepath + fltheme + FIXPIC(@"\" + "click.wav"));
+            sslide = new Sound(flthemepath + fltheme + FIXPIC(@"\" + "slide.wav"));
+            serror = new Sound(flthemepath + fltheme + FIXPIC(@"\" + "stop.wav"));
             volumewas = (Int32)sclick.GetVolume();
             #endregion
 
             #region Get Image Backgrounds
-            Img_orgcal = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_orgcal.gif"));
-            Img_orgcontact = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_orgcontact.gif"));
-            Img_orgnotes = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_orgnotes.gif"));
-            Img_orgtask = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_orgtask.gif"));
-            Img_Communication = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_communication.jpg"));
-            Img_Home = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_home.jpg"));
-            Img_Programs = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_programs.jpg"));
-            Img_Settings = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_settings.jpg"));
-            Img_Organize = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_organize.jpg"));
-            Img_Entertainment = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_entertainment.jpg"));
+            Img_orgcal = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_orgcal.gif"));
+            Img_orgcontact = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_orgcontact.gif"));
+            Img_orgnotes = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_orgnotes.gif"));
+            Img_orgtask = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_orgtask.gif"));
+            Img_Communication = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_communication.jpg"));
+            Img_Home = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_home.jpg"));
+            Img_Programs = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_programs.jpg"));
+            Img_Settings = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_settings.jpg"));
+            Img_Organize = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_organize.jpg"));
+            Img_Entertainment = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_entertainment.jpg"));
 
-            Img_emusic = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_emusic.gif"));
-            Img_epictures = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_epictures.gif"));
-            Img_evideos = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_evideos.gif"));
+            Img_emusic = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_emusic.gif"));
+            Img_epictures = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_epictures.gif"));
+            Img_evideos = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_evideos.gif"));
 
-            Img_cbluetooth = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_cbluetooth.gif"));
-            Img_cinternet = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_cinternet.gif"));
-            Img_cmail = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_cmail.gif"));
-            Img_csync = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_csync.gif"));
-            Img_cwifi = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_cwifi.gif"));
+            Img_cbluetooth = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_cbluetooth.gif"));
+            Img_cinternet = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_cinternet.gif"));
+            Img_cmail = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_cmail.gif"));
+            Img_csync = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_csync.gif"));
+            Img_cwifi = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_cwifi.gif"));
 
-            Img_meg1 = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_meg.gif"));
-            Img_up = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_up.gif"));
-            Img_down = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_down.gif"));
-            Img_cal = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_cal.gif"));
+            Img_meg1 = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_meg.gif"));
+            Img_up = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_up.gif"));
+            Img_down = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_down.gif"));
+            Img_cal = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_cal.gif"));
             Img_meg2 = Img_meg1; Img_meg3 = Img_meg1; Img_meg4 = Img_meg1; Img_meg5 = Img_meg1;
-            Img_new = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_new.gif"));
+            Img_new = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_new.gif"));
 
-            Img_megb1 = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_megb.gif"));
+            Img_megb1 = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_megb.gif"));
             Img_megb2 = Img_megb1; Img_megb3 = Img_megb1; Img_megb4 = Img_megb1; Img_megb5 = Img_megb1;
 
-            Img_volume = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "volume2.gif"));
-            Img_progress = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "progress.gif"));
-            Img_egames = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_egame.gif"));
+            Img_volume = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "volume2.gif"));
+            Img_progress = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "progress.gif"));
+            Img_egames = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_egame.gif"));
 
-            Img_default = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_default.gif"));
-            Img_battery = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "Battery-100.gif"));
+            Img_default = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_default.gif"));
+            Img_battery = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "Battery-100.gif"));
 
-            Img_padd1 = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_add.gif"));
-            Img_sdefault = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_sdefault.gif"));
-            Img_stheme = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_stheme.gif"));
-            Img_sweather = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_sweather.gif"));
+            Img_padd1 = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_add.gif"));
+            Img_sdefault = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_sdefault.gif"));
+            Img_stheme = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_stheme.gif"));
+            Img_sweather = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_sweather.gif"));
             Img_padd2 = Img_padd1; Img_padd3 = Img_padd1; Img_padd4 = Img_padd1; Img_padd5 = Img_padd1; Img_padd6 = Img_padd1; Img_padd7 = Img_padd1; Img_padd8 = Img_padd1; Img_padd9 = Img_padd1; Img_padd10 = Img_padd1;
 
-            Img_pup = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_pup.gif"));
-            Img_date = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_datel.gif"));
+            Img_pup = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_pup.gif"));
+            Img_date = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_datel.gif"));
 
-            Img_keyboard = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_keyboard.jpg"));
-            Img_kbleft = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_keyboardl.gif"));
-            Img_kbright = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_keyboardr.gif"));
-            Img_kbok = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_keyboardx.gif"));
-            Img_kbkey = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_keyboardkey.gif"));
+            Img_keyboard = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_keyboard.jpg"));
+            Img_kbleft = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_keyboardl.gif"));
+            Img_kbright = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_keyboardr.gif"));
+            Img_kbok = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_keyboardx.gif"));
+            Img_kbkey = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_keyboardkey.gif"));
 
-            HeaderImg = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_back.jpg"));
-            Img_exit = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_exit.gif"));
-            Img_email = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_email.gif"));
-            Img_phone = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_phone.gif"));
-            Img_tasks = new Bitmap(@"\" + "Program Files" + @"\" + "FlipSlide" + @"\" + "Themes" + @"\" + fltheme + FIXPIC(@"\" + "pda_tasks.gif"));
+            HeaderImg = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_back.jpg"));
+            Img_exit = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_exit.gif"));
+            Img_email = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_email.gif"));
+            Img_phone = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_phone.gif"));
+            Img_tasks = new Bitmap(flthemepath + fltheme + FIXPIC(@"\" + "pda_tasks.gif"));
             #endregion
 
             #region Read Volume From File
@@ -388,10 +380,11 @@ namespace FlipSlide
             filelp = 0;
             Int32 maxlines = 0;
             string progpath = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
+            if (progpath == "") { progpath = "\\Windows\\Start Menu\\Programs"; }
             List<String> fileList1 = new List<String>();
             fileList1.Clear();
             ADDFILES(progpath, fileList1);
-            try { foreach (string f in fileList) { try { progs[maxlines, 1] = f; progs[maxlines, 0] = f.Replace(Environment.GetFolderPath(Environment.SpecialFolder.Programs) + "\\", ""); progs[maxlines, 0] = progs[maxlines, 0].Replace(".lnk", ""); if (progs[maxlines, 0].Length > 13) { progs[maxlines, 0] = progs[maxlines, 0].Substring(0, 13); } maxlines = maxlines + 1; } catch { Exception exp = new Exception(); } } }
+            try { foreach (string f in fileList) { try { progs[maxlines, 1] = f; progs[maxlines, 0] = f.Replace(progpath + Path.DirectorySeparatorChar, ""); progs[maxlines, 0] = progs[maxlines, 0].Replace(".lnk", ""); if (progs[maxlines, 0].Length > 13) { progs[maxlines, 0] = progs[maxlines, 0].Substring(0, 13); } maxlines = maxlines + 1; } catch { Exception exp = new Exception(); } } }
             catch { Exception exp = new Exception(); }
             progmax = maxlines - 5;
         }

@@ -181,7 +181,7 @@ namespace FlipSlide
 					// The pressed image is loaded from the theme folder on every tap. The bitmap
 					// it replaces is not disposed here. A missing theme file throws, and the outer
 					// catch then skips all the handlers that follow.
-					this.Img_kbok = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_keyboardx2.gif"));
+					this.Img_kbok = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardx2.gif"));
 					this.is_kbok = true;
 					this.draw_current5(0, 0, graphic4);
 					this.DrawTransparentImage((Image)bitmap4, 0, 0, graphics4, Color.HotPink);
@@ -200,7 +200,7 @@ namespace FlipSlide
 					bitmap5 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic5 = Graphics.FromImage(bitmap5);
 					graphics5 = this.CreateGraphics();
-					this.Img_kbleft = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_keyboardl2.gif"));
+					this.Img_kbleft = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardl2.gif"));
 					this.is_kbleft = true;
 					this.draw_current5(0, 0, graphic5);
 					this.DrawTransparentImage((Image)bitmap5, 0, 0, graphics5, Color.HotPink);
@@ -219,7 +219,7 @@ namespace FlipSlide
 					bitmap6 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic6 = Graphics.FromImage(bitmap6);
 					graphics6 = this.CreateGraphics();
-					this.Img_kbright = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_keyboardr2.gif"));
+					this.Img_kbright = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardr2.gif"));
 					this.is_kbright = true;
 					this.draw_current5(0, 0, graphic6);
 					this.DrawTransparentImage((Image)bitmap6, 0, 0, graphics6, Color.HotPink);
@@ -240,7 +240,7 @@ namespace FlipSlide
 					bitmap7 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic7 = Graphics.FromImage(bitmap7);
 					graphics7 = this.CreateGraphics();
-					this.Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_datel2.gif"));
+					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_datel2.gif"));
 					this.is_datel = true;
 					this.draw_current0(0, 0, graphic7);
 					this.DrawTransparentImage((Image)bitmap7, 0, 0, graphics7, Color.HotPink);
@@ -259,7 +259,7 @@ namespace FlipSlide
 					bitmap8 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic8 = Graphics.FromImage(bitmap8);
 					graphics8 = this.CreateGraphics();
-					this.Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_dater2.gif"));
+					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_dater2.gif"));
 					this.is_dater = true;
 					this.draw_current0(0, 0, graphic8);
 					this.DrawTransparentImage((Image)bitmap8, 0, 0, graphics8, Color.HotPink);
@@ -278,7 +278,7 @@ namespace FlipSlide
 					bitmap9 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic9 = Graphics.FromImage(bitmap9);
 					graphics9 = this.CreateGraphics();
-					this.Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_datec2.gif"));
+					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_datec2.gif"));
 					this.is_datec = true;
 					this.draw_current0(0, 0, graphic9);
 					this.DrawTransparentImage((Image)bitmap9, 0, 0, graphics9, Color.HotPink);
@@ -434,7 +434,7 @@ namespace FlipSlide
 					bitmap16 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic16 = Graphics.FromImage(bitmap16);
 					graphics16 = this.CreateGraphics();
-					this.Img_pup = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_pup2.gif"));
+					this.Img_pup = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_pup2.gif"));
 					this.ispup = true;
 					this.draw_current3(0, 0, graphic16);
 					this.DrawTransparentImage((Image)bitmap16, 0, 0, graphics16, Color.HotPink);
@@ -453,7 +453,7 @@ namespace FlipSlide
 					bitmap17 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic17 = Graphics.FromImage(bitmap17);
 					graphics17 = this.CreateGraphics();
-					this.Img_pup = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_pdown2.gif"));
+					this.Img_pup = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_pdown2.gif"));
 					this.ispdown = true;
 					this.draw_current3(0, 0, graphic17);
 					this.DrawTransparentImage((Image)bitmap17, 0, 0, graphics17, Color.HotPink);
@@ -474,7 +474,7 @@ namespace FlipSlide
 					bitmap18 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic18 = Graphics.FromImage(bitmap18);
 					graphics18 = this.CreateGraphics();
-					this.Img_megb1 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
+					this.Img_megb1 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob1 = true;
 					this.draw_current3(0, 0, graphic18);
 					this.DrawTransparentImage((Image)bitmap18, 0, 0, graphics18, Color.HotPink);
@@ -493,7 +493,7 @@ namespace FlipSlide
 					bitmap19 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic19 = Graphics.FromImage(bitmap19);
 					graphics19 = this.CreateGraphics();
-					this.Img_megb2 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
+					this.Img_megb2 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob2 = true;
 					this.draw_current3(0, 0, graphic19);
 					this.DrawTransparentImage((Image)bitmap19, 0, 0, graphics19, Color.HotPink);
@@ -512,7 +512,7 @@ namespace FlipSlide
 					bitmap20 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic20 = Graphics.FromImage(bitmap20);
 					graphics20 = this.CreateGraphics();
-					this.Img_megb3 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
+					this.Img_megb3 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob3 = true;
 					this.draw_current3(0, 0, graphic20);
 					this.DrawTransparentImage((Image)bitmap20, 0, 0, graphics20, Color.HotPink);
@@ -531,7 +531,7 @@ namespace FlipSlide
 					bitmap21 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic21 = Graphics.FromImage(bitmap21);
 					graphics21 = this.CreateGraphics();
-					this.Img_megb4 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
+					this.Img_megb4 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob4 = true;
 					this.draw_current3(0, 0, graphic21);
 					this.DrawTransparentImage((Image)bitmap21, 0, 0, graphics21, Color.HotPink);
@@ -550,7 +550,7 @@ namespace FlipSlide
 					bitmap22 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic22 = Graphics.FromImage(bitmap22);
 					graphics22 = this.CreateGraphics();
-					this.Img_megb5 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
+					this.Img_megb5 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob5 = true;
 					this.draw_current3(0, 0, graphic22);
 					this.DrawTransparentImage((Image)bitmap22, 0, 0, graphics22, Color.HotPink);
@@ -571,7 +571,7 @@ namespace FlipSlide
 					bitmap23 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic23 = Graphics.FromImage(bitmap23);
 					graphics23 = this.CreateGraphics();
-					this.Img_meg1 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
+					this.Img_meg1 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info1 = true;
 					this.draw_current0(0, 0, graphic23);
 					this.DrawTransparentImage((Image)bitmap23, 0, 0, graphics23, Color.HotPink);
@@ -590,7 +590,7 @@ namespace FlipSlide
 					bitmap24 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic24 = Graphics.FromImage(bitmap24);
 					graphics24 = this.CreateGraphics();
-					this.Img_meg2 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
+					this.Img_meg2 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info2 = true;
 					this.draw_current0(0, 0, graphic24);
 					this.DrawTransparentImage((Image)bitmap24, 0, 0, graphics24, Color.HotPink);
@@ -609,7 +609,7 @@ namespace FlipSlide
 					bitmap25 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic25 = Graphics.FromImage(bitmap25);
 					graphics25 = this.CreateGraphics();
-					this.Img_meg3 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
+					this.Img_meg3 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info3 = true;
 					this.draw_current0(0, 0, graphic25);
 					this.DrawTransparentImage((Image)bitmap25, 0, 0, graphics25, Color.HotPink);
@@ -628,7 +628,7 @@ namespace FlipSlide
 					bitmap26 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic26 = Graphics.FromImage(bitmap26);
 					graphics26 = this.CreateGraphics();
-					this.Img_meg4 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
+					this.Img_meg4 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info4 = true;
 					this.draw_current0(0, 0, graphic26);
 					this.DrawTransparentImage((Image)bitmap26, 0, 0, graphics26, Color.HotPink);
@@ -647,7 +647,7 @@ namespace FlipSlide
 					bitmap27 = new Bitmap(this.screenwidth, this.screenheight);
 					graphic27 = Graphics.FromImage(bitmap27);
 					graphics27 = this.CreateGraphics();
-					this.Img_meg5 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
+					this.Img_meg5 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info5 = true;
 					this.draw_current0(0, 0, graphic27);
 					this.DrawTransparentImage((Image)bitmap27, 0, 0, graphics27, Color.HotPink);
@@ -664,12 +664,11 @@ namespace FlipSlide
 				{
 					Graphics graphic28;
 					graphic28 = this.CreateGraphics();
-					this.Img_up = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_up2.gif"));
+					this.Img_up = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_up2.gif"));
 					this.isup = true;
-					// The up arrow is placed at a fixed 29 px from the right and 120 px from the
-					// bottom. Unlike the down arrow below, these offsets are not divided by
-					// screensize.
-					this.drawup(this.screenwidth - 29, this.screenheight - 120, graphic28);
+					// The up arrow offsets are scaled like the down arrow's below: it sits 58 px
+					// from the right and 240 px from the bottom, divided by screensize.
+					this.drawup((double)this.screenwidth - 58.0 / this.screensize, (double)this.screenheight - 240.0 / this.screensize, graphic28);
 					graphic28.Dispose();
 					this.VolumeCurrent();
 					this.sclick.Play();
@@ -679,7 +678,7 @@ namespace FlipSlide
 				{
 					Graphics graphic29;
 					graphic29 = this.CreateGraphics();
-					this.Img_down = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_down2.gif"));
+					this.Img_down = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_down2.gif"));
 					this.isdown = true;
 					// The down arrow offsets are scaled. With screensize 2, it sits 29 px from the
 					// right and 60 px from the bottom.
@@ -693,7 +692,7 @@ namespace FlipSlide
 				{
 					Graphics graphic30;
 					graphic30 = this.CreateGraphics();
-					this.Img_cbluetooth = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_cbluetooth2.gif"));
+					this.Img_cbluetooth = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_cbluetooth2.gif"));
 					this.iscbluetooth = true;
 					this.drawbluetoothc(this.bluetoothcx, this.bluetoothcy, graphic30);
 					graphic30.Dispose();
@@ -705,7 +704,7 @@ namespace FlipSlide
 				{
 					Graphics graphic31;
 					graphic31 = this.CreateGraphics();
-					this.Img_cinternet = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_cinternet2.gif"));
+					this.Img_cinternet = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_cinternet2.gif"));
 					this.iscinternet = true;
 					this.drawinternetc(this.intercx, this.intercy, graphic31);
 					graphic31.Dispose();
@@ -719,7 +718,7 @@ namespace FlipSlide
 				{
 					Graphics graphic32;
 					graphic32 = this.CreateGraphics();
-					this.Img_sdefault = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_sdefault2.gif"));
+					this.Img_sdefault = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_sdefault2.gif"));
 					this.is_sdefault = true;
 					this.drawsdefault(this.sdefaultx, this.sdefaulty, graphic32);
 					graphic32.Dispose();
@@ -731,7 +730,7 @@ namespace FlipSlide
 				{
 					Graphics graphic33;
 					graphic33 = this.CreateGraphics();
-					this.Img_cmail = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_cmail2.gif"));
+					this.Img_cmail = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_cmail2.gif"));
 					this.iscmail = true;
 					this.drawemailc(this.emailcx, this.emailcy, graphic33);
 					graphic33.Dispose();
@@ -743,7 +742,7 @@ namespace FlipSlide
 				{
 					Graphics graphic34;
 					graphic34 = this.CreateGraphics();
-					this.Img_csync = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_csync2.gif"));
+					this.Img_csync = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_csync2.gif"));
 					this.iscsync = true;
 					this.drawsyncc(this.synccx, this.synccy, graphic34);
 					graphic34.Dispose();
@@ -755,7 +754,7 @@ namespace FlipSlide
 				{
 					Graphics graphic35;
 					graphic35 = this.CreateGraphics();
-					this.Img_cwifi = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_cwifi2.gif"));
+					this.Img_cwifi = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_cwifi2.gif"));
 					this.iscwifi = true;
 					this.drawwific(this.wificx, this.wificy, graphic35);
 					graphic35.Dispose();
@@ -767,7 +766,7 @@ namespace FlipSlide
 				{
 					Graphics graphic36;
 					graphic36 = this.CreateGraphics();
-					this.Img_orgcal = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_orgcal2.gif"));
+					this.Img_orgcal = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_orgcal2.gif"));
 					this.isorgcal = true;
 					this.drawcalendar(this.calx, this.caly, graphic36);
 					graphic36.Dispose();
@@ -779,7 +778,7 @@ namespace FlipSlide
 				{
 					Graphics graphic37;
 					graphic37 = this.CreateGraphics();
-					this.Img_orgcontact = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_orgcontact2.gif"));
+					this.Img_orgcontact = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_orgcontact2.gif"));
 					this.isorgcontact = true;
 					this.drawcontacts(this.contx, this.conty, graphic37);
 					graphic37.Dispose();
@@ -791,7 +790,7 @@ namespace FlipSlide
 				{
 					Graphics graphic38;
 					graphic38 = this.CreateGraphics();
-					this.Img_orgnotes = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_orgnotes2.gif"));
+					this.Img_orgnotes = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_orgnotes2.gif"));
 					this.isorgnotes = true;
 					this.drawnotes(this.notex, this.notey, graphic38);
 					graphic38.Dispose();
@@ -803,7 +802,7 @@ namespace FlipSlide
 				{
 					Graphics graphic39;
 					graphic39 = this.CreateGraphics();
-					this.Img_orgtask = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_orgtask2.gif"));
+					this.Img_orgtask = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_orgtask2.gif"));
 					this.isorgtask = true;
 					this.drawtask(this.taskx, this.tasky, graphic39);
 					graphic39.Dispose();
@@ -817,7 +816,7 @@ namespace FlipSlide
 				{
 					Graphics graphic40;
 					graphic40 = this.CreateGraphics();
-					this.Img_exit = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_exit2.gif"));
+					this.Img_exit = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_exit2.gif"));
 					this.isexit = true;
 					this.drawexit(this.exitx, this.exity, graphic40);
 					graphic40.Dispose();
@@ -829,7 +828,7 @@ namespace FlipSlide
 				{
 					Graphics graphic41;
 					graphic41 = this.CreateGraphics();
-					this.Img_email = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_email2.gif"));
+					this.Img_email = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_email2.gif"));
 					this.isemail = true;
 					this.drawemail(this.emailx, this.emaily, graphic41);
 					graphic41.Dispose();
@@ -841,7 +840,7 @@ namespace FlipSlide
 				{
 					Graphics graphic42;
 					graphic42 = this.CreateGraphics();
-					this.Img_phone = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_phone2.gif"));
+					this.Img_phone = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_phone2.gif"));
 					this.isphone = true;
 					this.drawphone(this.phonex, this.phoney, graphic42);
 					graphic42.Dispose();
@@ -853,7 +852,7 @@ namespace FlipSlide
 				{
 					Graphics graphic43;
 					graphic43 = this.CreateGraphics();
-					this.Img_tasks = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_tasks2.gif"));
+					this.Img_tasks = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_tasks2.gif"));
 					this.istasks = true;
 					this.drawtasks(this.tasksx, this.tasksy, graphic43);
 					graphic43.Dispose();
@@ -865,7 +864,7 @@ namespace FlipSlide
 				{
 					Graphics graphic44;
 					graphic44 = this.CreateGraphics();
-					this.Img_cal = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_cal2.gif"));
+					this.Img_cal = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_cal2.gif"));
 					this.iscal = true;
 					this.drawcal(this.mcalx, this.mcaly, graphic44);
 					graphic44.Dispose();
@@ -877,7 +876,7 @@ namespace FlipSlide
 				{
 					Graphics graphic45;
 					graphic45 = this.CreateGraphics();
-					this.Img_emusic = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_emusic2.gif"));
+					this.Img_emusic = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_emusic2.gif"));
 					this.isemusic = true;
 					this.drawmusic(this.musicx, this.musicy, graphic45);
 					graphic45.Dispose();
@@ -889,7 +888,7 @@ namespace FlipSlide
 				{
 					Graphics graphic46;
 					graphic46 = this.CreateGraphics();
-					this.Img_epictures = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_epictures2.gif"));
+					this.Img_epictures = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_epictures2.gif"));
 					this.isepictures = true;
 					this.drawpics(this.picsx, this.picsy, graphic46);
 					graphic46.Dispose();
@@ -901,7 +900,7 @@ namespace FlipSlide
 				{
 					Graphics graphic47;
 					graphic47 = this.CreateGraphics();
-					this.Img_evideos = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_evideos2.gif"));
+					this.Img_evideos = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_evideos2.gif"));
 					this.isevideos = true;
 					this.drawvid(this.vidx, this.vidy, graphic47);
 					graphic47.Dispose();
@@ -913,7 +912,7 @@ namespace FlipSlide
 				{
 					Graphics graphic48;
 					graphic48 = this.CreateGraphics();
-					this.Img_egames = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + this.fltheme + this.FIXPIC("\\pda_egame2.gif"));
+					this.Img_egames = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_egame2.gif"));
 					this.isegame = true;
 					this.drawgames(this.gamesx, this.gamesy, graphic48);
 					graphic48.Dispose();

@@ -21,6 +21,43 @@ namespace FlipSlide
             DrawTransparentImage(Img_down, (int)x, (int)y, paint, Color.White);
         }
 
+        private void drawup(double x, double y, Graphics paint)
+        {
+            DrawTransparentImage(Img_up, (int)x, (int)y, paint, Color.White);
+        }
+
+        private void drawexit(double x, double y, Graphics paint)
+        {
+            DrawTransparentImage(Img_exit, (int)x, (int)y, paint, Color.White);
+        }
+
+        private void drawcal(double x, double y, Graphics paint)
+        {
+            DrawTransparentImage(Img_cal, (int)x, (int)y, paint, Color.White);
+        }
+
+        private void drawnew(double x, double y, Graphics paint)
+        {
+            DrawTransparentImage(Img_new, (int)x, (int)y, paint, Color.White);
+        }
+
+        private void drawhome(double x, double y, Graphics paint)
+        {
+            DrawTransparentImage(Img_Home, (int)x, (int)y, paint, Color.White);
+        }
+
+        private void drawdefault(double x, double y, Graphics paint)
+        {
+            // The default-programs panel: its twelve rows, 38 pixels apart from y 100, each show
+            // the shortcut's current target, so the panel shows what a row will change.
+            DrawTransparentImage(Img_default, (int)x, (int)y, paint, Color.White);
+            string[] targets = new string[] { flvideo, flmusic, flpics, flcal, flcontact, flnotes, fltasks, flemail, flwifi, flinternet, flbluetooth, flphone };
+            for (int r = 0; r < targets.Length; r++)
+            {
+                paint.DrawString(targets[r], fntinfo, br, (int)(x + 20 / screensize), (int)(y + (110 + 38 * r) / screensize));
+            }
+        }
+
         private void drawtodayappointments(string subject, string time)
         {
             
@@ -274,7 +311,7 @@ namespace FlipSlide
         /// <summary>
         /// Only the QVGADefault theme changes the path: the first character is replaced with "\q".
         /// For example, "\img.png" becomes "\qimg.png". The input must therefore be non-empty and
-        /// begin with a one-character separator.
+        /// begin with a one-character separator. Every '\' comes back as this system's separator.
         /// </summary>
         private string FIXPIC(string str)
         {
@@ -284,7 +321,7 @@ namespace FlipSlide
                 str = "\\q" + str;
             }
 
-            return str;
+            return str.Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
 

@@ -450,7 +450,7 @@ namespace FlipSlide
                             Graphics screen = CreateGraphics();
                             // The key's released image is reloaded from the theme folder before
                             // the redraw. This pattern repeats for every button below.
-                            Img_kbok = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_keyboardx.gif"));
+                            Img_kbok = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_keyboardx.gif"));
 
                             is_kbok = false;
                             draw_current5(0, 0, g_screen5);
@@ -470,7 +470,7 @@ namespace FlipSlide
                             Graphics g_screen5 = Graphics.FromImage(Img_screen5);
                             Graphics screen = CreateGraphics();
 
-                            Img_kbleft = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_keyboardl.gif"));
+                            Img_kbleft = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_keyboardl.gif"));
 
                             is_kbleft = false;
                             draw_current5(0, 0, g_screen5);
@@ -490,7 +490,7 @@ namespace FlipSlide
                             Graphics g_screen5 = Graphics.FromImage(Img_screen5);
                             Graphics screen = CreateGraphics(); 
 
-                            Img_kbright = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\Img_kbright.gif"));
+                            Img_kbright = new Bitmap(flthemepath + fltheme + FIXPIC("\\Img_kbright.gif"));
                             is_kbright = false;
                             draw_current5(0, 0, g_screen5);
 
@@ -521,7 +521,7 @@ namespace FlipSlide
                                 Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                                 Graphics screen = CreateGraphics();
 
-                                Img_megb1 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                                Img_megb1 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob1 = false;
                                 draw_current3(0, 0, g_screen0);
 
@@ -625,7 +625,7 @@ namespace FlipSlide
                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                        Graphics screen = CreateGraphics();
-                       Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_datel.gif"));
+                       Img_date = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_datel.gif"));
                        is_datel = false;
                        // The date arrows move the appointment day by one day and reload it. The
                        // centre button returns to today. All three restore the pda_datel image.
@@ -644,7 +644,7 @@ namespace FlipSlide
                         Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
                         Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
-                        Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_datel.gif"));
+                        Img_date = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_datel.gif"));
                         is_dater = false;
                         jsdate = jsdate.AddDays(1);
                         appts = CHECKAPPOINTMENTS(jsdate);
@@ -661,7 +661,7 @@ namespace FlipSlide
                         Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
                         Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
-                        Img_date = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_datel.gif"));
+                        Img_date = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_datel.gif"));
                         is_datec = false;
                         jsdate = DateTime.Now;
                         appts = CHECKAPPOINTMENTS(jsdate);
@@ -684,7 +684,7 @@ namespace FlipSlide
                         Graphics screen = CreateGraphics();
 
                         
-                        Img_pup = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_pup.gif"));
+                        Img_pup = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_pup.gif"));
                        ispup = false;
                        if (pup_pressed())
                        {
@@ -710,7 +710,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
                         
-                        Img_pup = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_pdown.gif"));
+                        Img_pup = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_pdown.gif"));
                         ispdown = false;
                         if (pdown_pressed())
                         {
@@ -736,7 +736,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_sdefault = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_sdefault.gif"));
+                        Img_sdefault = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_sdefault.gif"));
                      
                         is_sdefault = false;
                         if (sdefault_pressed())
@@ -762,7 +762,7 @@ namespace FlipSlide
                                 Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                                 Graphics screen = CreateGraphics();
 
-                                Img_megb2 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                                Img_megb2 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob2 = false;
                                 draw_current3(0, 0, g_screen3);
 
@@ -857,7 +857,7 @@ namespace FlipSlide
                                 Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                                 Graphics screen = CreateGraphics();
 
-                                Img_megb3 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                                Img_megb3 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob3 = false;
                                 draw_current3(0, 0, g_screen3);
 
@@ -952,7 +952,7 @@ namespace FlipSlide
                                 Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                                 Graphics screen = CreateGraphics();
 
-                                Img_megb4 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                                Img_megb4 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob4 = false;
                                 draw_current3(0, 0, g_screen3);
 
@@ -1047,7 +1047,7 @@ namespace FlipSlide
                                 Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                                 Graphics screen = CreateGraphics();
 
-                                Img_megb5 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                                Img_megb5 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob5 = false;
                                 draw_current3(0, 0, g_screen3);
 
@@ -1142,7 +1142,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_meg1 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_meg.gif"));
+                        Img_meg1 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info1 = false;
                         draw_current0(0, 0, g_screen3);
 
@@ -1158,7 +1158,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_meg2 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_meg.gif"));
+                        Img_meg2 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info2 = false;
                         draw_current0(0, 0, g_screen3);
 
@@ -1174,7 +1174,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_meg3 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_meg.gif"));
+                        Img_meg3 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info3 = false;
                         draw_current0(0, 0, g_screen3);
 
@@ -1190,7 +1190,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_meg4 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_meg.gif"));
+                        Img_meg4 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info4 = false;
                         draw_current0(0, 0, g_screen3);
 
@@ -1206,7 +1206,7 @@ namespace FlipSlide
                         Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                         Graphics screen = CreateGraphics();
 
-                        Img_meg5 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_meg.gif"));
+                        Img_meg5 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info5 = false;
                         draw_current0(0, 0, g_screen3);
 
@@ -1229,7 +1229,7 @@ namespace FlipSlide
                         currentpopup = "cal";
                         Graphics screen = CreateGraphics();
 
-                        Img_cal = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_cal.gif"));
+                        Img_cal = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_cal.gif"));
                         iscal = false;
                         drawcal(mcalx, mcaly, screen);
                         screen.Dispose();
@@ -1268,7 +1268,7 @@ namespace FlipSlide
                         currentpopup = "tasks";
                         Graphics screen = CreateGraphics();
 
-                        Img_tasks = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_tasks.gif"));
+                        Img_tasks = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_tasks.gif"));
                         istasks = false;
                         drawtasks(tasksx, tasksy, screen);
                         screen.Dispose();
@@ -1308,7 +1308,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_cbluetooth = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_cbluetooth.gif"));
+                        Img_cbluetooth = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_cbluetooth.gif"));
                         iscbluetooth = false;
                         drawbluetoothc(bluetoothcx, bluetoothcy, g);
                         g.Dispose();
@@ -1340,7 +1340,7 @@ namespace FlipSlide
                         Graphics g_screen1 = Graphics.FromImage(Img_screen1);
                         Graphics screen = CreateGraphics();
 
-                        Img_up = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_up.gif"));
+                        Img_up = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_up.gif"));
                         isup = false;
                         drawup(screenwidth - 58 / screensize, screenheight-240/screensize, g_screen1);
                         if (up_pressed())
@@ -1373,7 +1373,7 @@ namespace FlipSlide
                         Graphics g_screen1 = Graphics.FromImage(Img_screen1);
                         Graphics screen = CreateGraphics();
 
-                        Img_down = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_down.gif"));
+                        Img_down = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_down.gif"));
                         isdown = false;
                         drawdown(screenwidth - 58 / screensize, screenheight-120/screensize, g_screen1);
                         // caldown is recomputed on each down press. With 5 appointment rows shown,
@@ -1406,7 +1406,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_cinternet = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_cinternet.gif"));
+                        Img_cinternet = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_cinternet.gif"));
                         iscinternet = false;
                         drawinternetc(intercx, intercy, g);
                         g.Dispose();
@@ -1429,7 +1429,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_cmail = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_cmail.gif"));
+                        Img_cmail = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_cmail.gif"));
                         iscmail = false;
                         drawemailc(emailcx, emailcy, g);
                         g.Dispose();
@@ -1452,7 +1452,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_csync = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_csync.gif"));
+                        Img_csync = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_csync.gif"));
                         iscsync = false;
                         drawsyncc(synccx, synccy, g);
                         g.Dispose();
@@ -1475,7 +1475,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_cwifi = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_cwifi.gif"));
+                        Img_cwifi = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_cwifi.gif"));
                         iscwifi = false;
                         drawwific(wificx, wificy, g);
                         g.Dispose();
@@ -1500,7 +1500,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_emusic = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_emusic.gif"));
+                        Img_emusic = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_emusic.gif"));
                         drawmusic(musicx, musicy, g);
                         g.Dispose();
 
@@ -1524,7 +1524,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_epictures = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_epictures.gif"));
+                        Img_epictures = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_epictures.gif"));
                         drawpics(picsx, picsy, g);
                         g.Dispose();
 
@@ -1548,7 +1548,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_egames = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_egame.gif"));
+                        Img_egames = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_egame.gif"));
                         drawgames(gamesx, gamesy, g);
                         g.Dispose();
 
@@ -1562,7 +1562,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_evideos = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_evideos.gif"));
+                        Img_evideos = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_evideos.gif"));
                         drawvid(vidx, vidy, g);
                         g.Dispose();
 
@@ -1589,7 +1589,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_orgcal = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_orgcal.gif"));
+                        Img_orgcal = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_orgcal.gif"));
                         drawcalendar(calx, caly, g);
                         g.Dispose();
                         isorgcal = false;
@@ -1613,7 +1613,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_orgcontact = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_orgcontact.gif"));
+                        Img_orgcontact = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_orgcontact.gif"));
                         drawcontacts(contx, conty, g);
                         g.Dispose();
                         isorgcontact = false;
@@ -1636,7 +1636,7 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
 
-                        Img_orgnotes = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_orgnotes.gif"));
+                        Img_orgnotes = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_orgnotes.gif"));
                         drawnotes(notex, notey, g);
                         g.Dispose();
                         isorgnotes = false;
@@ -1660,7 +1660,7 @@ namespace FlipSlide
 
                         Graphics g = CreateGraphics();
 
-                        Img_orgtask = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_orgtask.gif"));
+                        Img_orgtask = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_orgtask.gif"));
                         drawtask(taskx, tasky, g);
                         g.Dispose();
                         isorgtask = false;
@@ -1685,7 +1685,7 @@ namespace FlipSlide
                     if (isexit)
                     {
                         Graphics g = CreateGraphics();
-                        Img_exit = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_exit.gif"));
+                        Img_exit = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_exit.gif"));
                         drawexit(exitx, exity, g);
                         isexit = false;
                         
@@ -1711,7 +1711,7 @@ namespace FlipSlide
                     if (isemail)
                     {
                         Graphics g = CreateGraphics();
-                        Img_email = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_email.gif"));
+                        Img_email = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_email.gif"));
                         isemail = true;
                         drawemail(emailx, emaily, g);
                         g.Dispose();
@@ -1735,7 +1735,7 @@ namespace FlipSlide
                     if (isphone)
                     {
                         Graphics g = CreateGraphics();
-                        Img_phone = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_phone.gif"));
+                        Img_phone = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_phone.gif"));
                         isphone = true;
                         drawphone(phonex, phoney, g);
                         g.Dispose();
@@ -1976,13 +1976,13 @@ namespace FlipSlide
 
                     // Screen 3 is fully rebuilt after each release. All five row buttons share the
                     // one released image object.
-                    Img_megb1 = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_megb.gif"));
+                    Img_megb1 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                    Img_megb2 = Img_megb1;
                    Img_megb3 = Img_megb1;
                    Img_megb4 = Img_megb1;
                    Img_megb5 = Img_megb1;
-                   Img_pup = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_pup.gif"));
-                   Img_exit = new Bitmap("\\Program Files\\FlipSlide\\Themes\\" + fltheme + FIXPIC("\\pda_exit.gif"));
+                   Img_pup = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_pup.gif"));
+                   Img_exit = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_exit.gif"));
                    draw_current3(0, 0, g_screen3);
 
                    DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);

@@ -19,6 +19,7 @@ namespace FlipSlide
 		/// The fields are in the order and sizes of the native power status structure that
 		/// GetSystemPowerStatusEx fills in, so they must not be reordered.
 		/// </summary>
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
 		public class SYSTEM_POWER_STATUS_EX { 
 			public byte ACLineStatus; // AC power status
 			public byte BatteryFlag; // battery charge status
@@ -235,7 +236,7 @@ namespace FlipSlide
 
 		private void draw_current0(int x, int y, Graphics g)
 		{
-			Img_battery = new Bitmap(@"\Program Files\FlipSlide\Themes\" + fltheme + FIXPIC(@"\"+@"Battery-100.gif")); 
+			Img_battery = new Bitmap(flthemepath + fltheme + FIXPIC(@"\"+@"Battery-100.gif")); 
 			drawback(x,y,g);
 			drawhome(homex+x,homey+y,g);
 			if(isnewcal)
@@ -834,7 +835,7 @@ namespace FlipSlide
 		   GraphicsUnit.Pixel, imageAttr);
 		}
 
-		private void DrawTransparentImage(Bitmap bmp, int x, int y,
+		private void DrawTransparentImage(Image bmp, int x, int y,
 		  Graphics g, Color transparencyColor)
 		{
 		  // Set color of bmp transparent for Graphics e.

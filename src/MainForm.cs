@@ -382,6 +382,7 @@ namespace FlipSlide {
 
     private string flzip = "05301";
     private string fltheme = "Default";
+    private string flthemepath = Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "Themes" + System.IO.Path.DirectorySeparatorChar;
     private string flvideo = "wmplayer.exe"; private string flmusic = "wmplayer.exe"; private string flpics = "pimg.exe";
     private string flcal = "calendar.exe"; private string flcontact = "\\Windows\\poutlook.exe~@contacts"; private string flnotes = "notes.exe";
 
