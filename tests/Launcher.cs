@@ -71,6 +71,18 @@ namespace FlipSlide.Tests
         }
 
         /// <summary>
+        /// Closes the launcher and, as the phone's process would on its end, stops its watchers.
+        /// </summary>
+        public static void Stop(MainForm form)
+        {
+            if (!form.IsDisposed) { form.Close(); }
+            foreach (FieldInfo f in typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (f.FieldType == typeof(Microsoft.WindowsMobile.Status.SystemState)) { ((IDisposable)f.GetValue(form)).Dispose(); }
+            }
+        }
+
+        /// <summary>
         /// A Start Menu program: a script that logs its name and arguments.
         /// </summary>
         public static string Program(string name)

@@ -17,7 +17,7 @@ namespace FlipSlide.Tests
                 Assert.Equal(new string[] { "05301", "Default", "wmplayer.exe", "wmplayer.exe", "pimg.exe", "calendar.exe", "\\Windows\\poutlook.exe~@contacts", "notes.exe", "tasks.exe", "tmail.exe", "WLANUtility.exe", "iexplore.exe", "wrlsmgr.exe", "async.lnk", "cprog.exe" }, File.ReadAllLines("/FlipSlideLaunch.ini"));
                 Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
                 Assert.Equal(new System.Drawing.Rectangle(0, 0, 480, 640), form.Bounds);
-                form.Close();
+                Stop(form);
 
                 string[] ini = new string[] { "12345", "Default", "v", "m", "p", "c", "k", "n", "t", "e", "w", "i", "b", "s", "f" };
                 form = Start(new string[0], ini);
@@ -25,7 +25,7 @@ namespace FlipSlide.Tests
                 Assert.Equal("v", Get<string>(form, "flvideo"));
                 Assert.Equal("f", Get<string>(form, "flphone"));
                 Assert.Equal(ini, File.ReadAllLines("/FlipSlideLaunch.ini"));
-                form.Close();
+                Stop(form);
             });
         }
     }
