@@ -435,6 +435,8 @@ namespace FlipSlide
 		    }
 		}
 		while (count > 0);
+		// The response holds one of the few connections to the server until it is closed.
+		resp.Close();
 		if(sb.ToString().IndexOf("<img src=\"") > -1)
 		{
 			// The offset of 10 is the length of `<img src="`, so start points just past the

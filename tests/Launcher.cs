@@ -60,6 +60,7 @@ namespace FlipSlide.Tests
             File.WriteAllLines(State, state);
             if (ini == null) { File.Delete("/FlipSlideLaunch.ini"); } else { File.WriteAllLines("/FlipSlideLaunch.ini", ini); }
             File.Delete("/FlipSlide.ini");
+            Directory.SetCurrentDirectory(Dir);
             if (Directory.Exists(Programs)) { Directory.Delete(Programs, true); }
             Directory.CreateDirectory(Programs);
             foreach (string name in programs) { Program(name); }
