@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -282,13 +283,16 @@ namespace FlipSlide.Tests
         {
             Run(delegate
             {
-                MainForm form = Start(new string[] { "battery 50", "unread 0" }, null);
-                Assert.False(Get<bool>(form, "isnewemail"));
-                File.WriteAllLines(State, new string[] { "battery 70", "unread 3", "task " + Today(null) + " New task" });
+                MainForm form = Start(new string[] { "battery 50", "unread 0", "connections 0" }, null);
+                Assert.False(Get<bool>(form, "isnewemail") || Get<bool>(form, "gotweather"));
+                Process weather = Weather();
+                File.WriteAllLines(State, new string[] { "battery 70", "unread 3", "connections 1", "task " + Today(null) + " New task" });
                 Pump(1500);
+                weather.Kill();
                 Assert.Equal("70", Get<string>(form, "battery"));
                 Assert.True(Get<bool>(form, "isnewemail"));
                 Assert.Equal(new string[] { "New task" }, Get<string[]>(form, "tsks"));
+                Assert.True(Get<bool>(form, "gotweather"));
 
                 string minute = DateTime.Now.ToShortTimeString();
                 Set(form, "stime", "");

@@ -84,6 +84,18 @@ namespace FlipSlide.Tests
         }
 
         /// <summary>
+        /// Starts the weather stand-in with a forecast for 05301 and 10001.
+        /// </summary>
+        public static Process Weather()
+        {
+            string forecasts = Path.Combine(Dir, "forecast.txt");
+            File.WriteAllLines(forecasts, new string[] { "05301 Mon 20 31 32 Sunny", "05301 Tue 18 29 28 Mostly Cloudy", "10001 Mon 30 40 26 Cloudy" });
+            Process weather = Process.Start("mono", "'" + AppDomain.CurrentDomain.BaseDirectory + "WeatherService.exe' " + WeatherPort + " '" + forecasts + "'");
+            Thread.Sleep(1500);
+            return weather;
+        }
+
+        /// <summary>
         /// A Start Menu program: a script that logs its name and arguments.
         /// </summary>
         public static string Program(string name)

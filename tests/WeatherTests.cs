@@ -1,6 +1,4 @@
 using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using Xunit;
 using static FlipSlide.Tests.Launcher;
 
@@ -13,14 +11,8 @@ namespace FlipSlide.Tests
     {
         private static MainForm StartWithWeather(string zip)
         {
-            string forecasts = Path.Combine(Dir, "forecast.txt");
-            File.WriteAllLines(forecasts, new string[] { "05301 Mon 20 31 32 Sunny", "05301 Tue 18 29 28 Mostly Cloudy", "10001 Mon 30 40 26 Cloudy" });
-            Process weather = Process.Start("mono", "'" + System.AppDomain.CurrentDomain.BaseDirectory + "WeatherService.exe' " + WeatherPort + " '" + forecasts + "'");
-            try
-            {
-                Thread.Sleep(1500);
-                return Start(new string[0], new string[] { zip, "Default" });
-            }
+            Process weather = Weather();
+            try { return Start(new string[0], new string[] { zip, "Default" }); }
             finally { weather.Kill(); weather.WaitForExit(); }
         }
 
