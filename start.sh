@@ -3,13 +3,15 @@
 # http_proxy), the device-state file in DEVICE_STATE, and MONO_IOMAP for the phone's backslash
 # paths, on the X display in DISPLAY, or on Xvfb at 480x640 when there is none.
 set -euo pipefail
-cd "$(dirname "$0")"
-if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 480x640x24" "$PWD/start.sh" "$@"; fi
+here="$(cd "$(dirname "$0")" && pwd)"
+export DEVICE_STATE="$(realpath -m "${DEVICE_STATE:-$here/stubs/device-state.txt}")"
+export FORECAST="$(realpath -m "${FORECAST:-$here/stubs/forecast.txt}")"
+cd "$here"
+if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -s "-screen 0 480x640x24" "$here/start.sh" "$@"; fi
 dotnet build src/FlipSlide.csproj -nologo -v q
 dotnet build stubs/WeatherService/WeatherService.csproj -nologo -v q
-export DEVICE_STATE="${DEVICE_STATE:-$PWD/stubs/device-state.txt}"
 port="${WEATHER_PORT:-8089}"
-mono stubs/WeatherService/bin/Debug/net48/WeatherService.exe "$port" "${FORECAST:-stubs/forecast.txt}" &
+mono stubs/WeatherService/bin/Debug/net48/WeatherService.exe "$port" "$FORECAST" &
 weather=$!
 trap 'kill $weather' EXIT
 for i in $(seq 100); do (echo >"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.1; done
