@@ -287,7 +287,7 @@ namespace FlipSlide.Tests
                 Assert.False(Get<bool>(form, "isnewemail") || Get<bool>(form, "gotweather"));
                 Process weather = Weather();
                 File.WriteAllLines(State, new string[] { "battery 70", "unread 3", "connections 1", "task " + Today(null) + " New task" });
-                Pump(1500);
+                Pump(2500);
                 weather.Kill();
                 Assert.Equal("70", Get<string>(form, "battery"));
                 Assert.True(Get<bool>(form, "isnewemail"));

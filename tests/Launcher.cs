@@ -91,7 +91,11 @@ namespace FlipSlide.Tests
             string forecasts = Path.Combine(Dir, "forecast.txt");
             File.WriteAllLines(forecasts, new string[] { "05301 Mon 20 31 32 Sunny", "05301 Tue 18 29 28 Mostly Cloudy", "10001 Mon 30 40 26 Cloudy" });
             Process weather = Process.Start("mono", "'" + AppDomain.CurrentDomain.BaseDirectory + "WeatherService.exe' " + WeatherPort + " '" + forecasts + "'");
-            Thread.Sleep(1500);
+            for (int i = 0; i < 100; i++)
+            {
+                try { new System.Net.Sockets.TcpClient("127.0.0.1", WeatherPort).Close(); break; }
+                catch (System.Net.Sockets.SocketException) { Thread.Sleep(100); }
+            }
             return weather;
         }
 
