@@ -432,7 +432,7 @@ namespace FlipSlide
             #endregion
 
             #region Sets up Battery Changed
-            try { SystemState batterychange = new SystemState(Microsoft.WindowsMobile.Status.SystemProperty.PowerBatteryStrength); batterychange.Changed += new ChangeEventHandler(battery_Changed); }
+            try { batterychange.Dispose(); batterychange = new SystemState(Microsoft.WindowsMobile.Status.SystemProperty.PowerBatteryStrength); batterychange.Changed += new ChangeEventHandler(battery_Changed); }
             catch { Exception exp = new Exception(); }
             #endregion
         }

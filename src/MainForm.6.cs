@@ -1697,6 +1697,7 @@ namespace FlipSlide
                             //roll back to menu;
                             sdefault = false;
                             CHANGEPROGRETURN();//show prog widget to act as a hotmap menu button
+                            g.Dispose();
                             return;
                         }
                         //exit app

@@ -5,7 +5,7 @@ namespace FlipSlide
 {
     static class Program
     {
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             // Blocks until MainForm closes, and then the application exits.
