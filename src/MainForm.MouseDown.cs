@@ -13,7 +13,7 @@ namespace FlipSlide
 		/// trigger more than one handler if the hit areas overlap. Each handler shows the pressed
 		/// image for its button and plays the click sound.
 		/// </summary>
-		private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void MainForm_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// Any exception in the handlers is caught by the outer catch and dropped, so the
 			// handlers after the one that failed are skipped for this tap.

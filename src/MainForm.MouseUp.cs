@@ -16,8 +16,7 @@ namespace FlipSlide
 {
     public partial class MainForm : Form
     {
-        //pictureBox1:pointer on screen
-        private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+        private void MainForm_MouseUp(object sender, MouseEventArgs e)
         {
             // Handles the end of every touch on the form. Each is_* flag names a control that was
             // highlighted when the touch went down; this handler redraws the control in its

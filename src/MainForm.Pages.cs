@@ -1057,10 +1057,10 @@ namespace FlipSlide
 			this.Name = "MainForm";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Load += new System.EventHandler(this.MainForm_Load);
-			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseUp);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.MainForm_Paint);
 			this.Activated += new System.EventHandler(this.MainForm_Activated);
-			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
 			this.ResumeLayout(false);
 

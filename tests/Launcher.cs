@@ -130,9 +130,9 @@ namespace FlipSlide.Tests
         public static void Drag(MainForm form, int x1, int y1, int x2, int y2)
         {
             Cursor.Position = new Point(x1, y1);
-            Call(form, "pictureBox1_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            Call(form, "MainForm_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
             Cursor.Position = new Point(x2, y2);
-            Call(form, "pictureBox1_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+            Call(form, "MainForm_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
             Pump(30);
         }
 
