@@ -52,8 +52,7 @@ namespace FlipSlide
 						{
 							// The exception object is created and discarded, so a failure here is
 							// silently ignored.
-							System.Exception exception;
-							exception = new System.Exception();
+							Exception exp = new Exception();
 						}
 					}
 					else if (!noflipdown)
@@ -67,8 +66,7 @@ namespace FlipSlide
 						}
 						catch
 						{
-							System.Exception exception;
-							exception = new System.Exception();
+							Exception exp = new Exception();
 						}
 					}
 				}
@@ -93,7 +91,7 @@ namespace FlipSlide
 					// draw_current5 repaints the panel that holds the keyboard and volume
 					// controls, so the new pressed state must be set before this call.
 					this.draw_current5(0, 0, graphic);
-					this.DrawTransparentImage((Image)bitmap, 0, 0, graphics, Color.HotPink);
+					this.DrawTransparentImage(bitmap, 0, 0, graphics, Color.HotPink);
 					graphic.Dispose();
 					bitmap.Dispose();
 					graphics.Dispose();
@@ -119,7 +117,7 @@ namespace FlipSlide
 					this.kbleftx = 0;
 					this.kbrightx = this.kbleftx + this.kbwidth2 / 2;
 					this.draw_current5(0, 0, graphic1);
-					this.DrawTransparentImage((Image)bitmap1, 0, 0, graphics1, Color.HotPink);
+					this.DrawTransparentImage(bitmap1, 0, 0, graphics1, Color.HotPink);
 					graphic1.Dispose();
 					bitmap1.Dispose();
 					graphics1.Dispose();
@@ -140,7 +138,7 @@ namespace FlipSlide
 					this.kbleftx = (int)(160.0 / this.screensize);
 					this.kbrightx = this.kbleftx + this.kbwidth2 / 2;
 					this.draw_current5(0, 0, graphic2);
-					this.DrawTransparentImage((Image)bitmap2, 0, 0, graphics2, Color.HotPink);
+					this.DrawTransparentImage(bitmap2, 0, 0, graphics2, Color.HotPink);
 					graphic2.Dispose();
 					bitmap2.Dispose();
 					graphics2.Dispose();
@@ -160,7 +158,7 @@ namespace FlipSlide
 					this.kbleftx = (int)(320.0 / this.screensize);
 					this.kbrightx = this.kbleftx + this.kbwidth2 / 2;
 					this.draw_current5(0, 0, graphic3);
-					this.DrawTransparentImage((Image)bitmap3, 0, 0, graphics3, Color.HotPink);
+					this.DrawTransparentImage(bitmap3, 0, 0, graphics3, Color.HotPink);
 					graphic3.Dispose();
 					bitmap3.Dispose();
 					graphics3.Dispose();
@@ -184,7 +182,7 @@ namespace FlipSlide
 					this.Img_kbok = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardx2.gif"));
 					this.is_kbok = true;
 					this.draw_current5(0, 0, graphic4);
-					this.DrawTransparentImage((Image)bitmap4, 0, 0, graphics4, Color.HotPink);
+					this.DrawTransparentImage(bitmap4, 0, 0, graphics4, Color.HotPink);
 					graphic4.Dispose();
 					bitmap4.Dispose();
 					graphics4.Dispose();
@@ -203,7 +201,7 @@ namespace FlipSlide
 					this.Img_kbleft = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardl2.gif"));
 					this.is_kbleft = true;
 					this.draw_current5(0, 0, graphic5);
-					this.DrawTransparentImage((Image)bitmap5, 0, 0, graphics5, Color.HotPink);
+					this.DrawTransparentImage(bitmap5, 0, 0, graphics5, Color.HotPink);
 					graphic5.Dispose();
 					bitmap5.Dispose();
 					graphics5.Dispose();
@@ -222,7 +220,7 @@ namespace FlipSlide
 					this.Img_kbright = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_keyboardr2.gif"));
 					this.is_kbright = true;
 					this.draw_current5(0, 0, graphic6);
-					this.DrawTransparentImage((Image)bitmap6, 0, 0, graphics6, Color.HotPink);
+					this.DrawTransparentImage(bitmap6, 0, 0, graphics6, Color.HotPink);
 					graphic6.Dispose();
 					bitmap6.Dispose();
 					graphics6.Dispose();
@@ -243,7 +241,7 @@ namespace FlipSlide
 					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_datel2.gif"));
 					this.is_datel = true;
 					this.draw_current0(0, 0, graphic7);
-					this.DrawTransparentImage((Image)bitmap7, 0, 0, graphics7, Color.HotPink);
+					this.DrawTransparentImage(bitmap7, 0, 0, graphics7, Color.HotPink);
 					graphic7.Dispose();
 					bitmap7.Dispose();
 					graphics7.Dispose();
@@ -262,7 +260,7 @@ namespace FlipSlide
 					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_dater2.gif"));
 					this.is_dater = true;
 					this.draw_current0(0, 0, graphic8);
-					this.DrawTransparentImage((Image)bitmap8, 0, 0, graphics8, Color.HotPink);
+					this.DrawTransparentImage(bitmap8, 0, 0, graphics8, Color.HotPink);
 					graphic8.Dispose();
 					bitmap8.Dispose();
 					graphics8.Dispose();
@@ -281,7 +279,7 @@ namespace FlipSlide
 					this.Img_date = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_datec2.gif"));
 					this.is_datec = true;
 					this.draw_current0(0, 0, graphic9);
-					this.DrawTransparentImage((Image)bitmap9, 0, 0, graphics9, Color.HotPink);
+					this.DrawTransparentImage(bitmap9, 0, 0, graphics9, Color.HotPink);
 					graphic9.Dispose();
 					bitmap9.Dispose();
 					graphics9.Dispose();
@@ -307,7 +305,7 @@ namespace FlipSlide
 					this.serror.SetVolume(0U);
 					this.progressval = 0;
 					this.draw_current5(0, 0, graphic10);
-					this.DrawTransparentImage((Image)bitmap10, 0, 0, graphics10, Color.HotPink);
+					this.DrawTransparentImage(bitmap10, 0, 0, graphics10, Color.HotPink);
 					graphic10.Dispose();
 					bitmap10.Dispose();
 					graphics10.Dispose();
@@ -328,7 +326,7 @@ namespace FlipSlide
 					this.serror.SetVolume(20U);
 					this.progressval = 20;
 					this.draw_current5(0, 0, graphic11);
-					this.DrawTransparentImage((Image)bitmap11, 0, 0, graphics11, Color.HotPink);
+					this.DrawTransparentImage(bitmap11, 0, 0, graphics11, Color.HotPink);
 					graphic11.Dispose();
 					bitmap11.Dispose();
 					graphics11.Dispose();
@@ -349,7 +347,7 @@ namespace FlipSlide
 					this.serror.SetVolume(40U);
 					this.progressval = 40;
 					this.draw_current5(0, 0, graphic12);
-					this.DrawTransparentImage((Image)bitmap12, 0, 0, graphics12, Color.HotPink);
+					this.DrawTransparentImage(bitmap12, 0, 0, graphics12, Color.HotPink);
 					graphic12.Dispose();
 					bitmap12.Dispose();
 					graphics12.Dispose();
@@ -370,7 +368,7 @@ namespace FlipSlide
 					this.serror.SetVolume(60U);
 					this.progressval = 60;
 					this.draw_current5(0, 0, graphic13);
-					this.DrawTransparentImage((Image)bitmap13, 0, 0, graphics13, Color.HotPink);
+					this.DrawTransparentImage(bitmap13, 0, 0, graphics13, Color.HotPink);
 					graphic13.Dispose();
 					bitmap13.Dispose();
 					graphics13.Dispose();
@@ -394,7 +392,7 @@ namespace FlipSlide
 					// Only the 80 and 100 steps also call drawprogress after draw_current5. The
 					// lower steps rely on draw_current5 alone to show the bar.
 					this.drawprogress(this.progressx, this.progressy, graphic14);
-					this.DrawTransparentImage((Image)bitmap14, 0, 0, graphics14, Color.HotPink);
+					this.DrawTransparentImage(bitmap14, 0, 0, graphics14, Color.HotPink);
 					graphic14.Dispose();
 					bitmap14.Dispose();
 					graphics14.Dispose();
@@ -416,7 +414,7 @@ namespace FlipSlide
 					this.progressval = 100;
 					this.draw_current5(0, 0, graphic15);
 					this.drawprogress(this.progressx, this.progressy, graphic15);
-					this.DrawTransparentImage((Image)bitmap15, 0, 0, graphics15, Color.HotPink);
+					this.DrawTransparentImage(bitmap15, 0, 0, graphics15, Color.HotPink);
 					graphic15.Dispose();
 					bitmap15.Dispose();
 					graphics15.Dispose();
@@ -437,7 +435,7 @@ namespace FlipSlide
 					this.Img_pup = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_pup2.gif"));
 					this.ispup = true;
 					this.draw_current3(0, 0, graphic16);
-					this.DrawTransparentImage((Image)bitmap16, 0, 0, graphics16, Color.HotPink);
+					this.DrawTransparentImage(bitmap16, 0, 0, graphics16, Color.HotPink);
 					graphic16.Dispose();
 					bitmap16.Dispose();
 					graphics16.Dispose();
@@ -456,7 +454,7 @@ namespace FlipSlide
 					this.Img_pup = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_pdown2.gif"));
 					this.ispdown = true;
 					this.draw_current3(0, 0, graphic17);
-					this.DrawTransparentImage((Image)bitmap17, 0, 0, graphics17, Color.HotPink);
+					this.DrawTransparentImage(bitmap17, 0, 0, graphics17, Color.HotPink);
 					graphic17.Dispose();
 					bitmap17.Dispose();
 					graphics17.Dispose();
@@ -477,7 +475,7 @@ namespace FlipSlide
 					this.Img_megb1 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob1 = true;
 					this.draw_current3(0, 0, graphic18);
-					this.DrawTransparentImage((Image)bitmap18, 0, 0, graphics18, Color.HotPink);
+					this.DrawTransparentImage(bitmap18, 0, 0, graphics18, Color.HotPink);
 					graphic18.Dispose();
 					bitmap18.Dispose();
 					graphics18.Dispose();
@@ -496,7 +494,7 @@ namespace FlipSlide
 					this.Img_megb2 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob2 = true;
 					this.draw_current3(0, 0, graphic19);
-					this.DrawTransparentImage((Image)bitmap19, 0, 0, graphics19, Color.HotPink);
+					this.DrawTransparentImage(bitmap19, 0, 0, graphics19, Color.HotPink);
 					graphic19.Dispose();
 					bitmap19.Dispose();
 					graphics19.Dispose();
@@ -515,7 +513,7 @@ namespace FlipSlide
 					this.Img_megb3 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob3 = true;
 					this.draw_current3(0, 0, graphic20);
-					this.DrawTransparentImage((Image)bitmap20, 0, 0, graphics20, Color.HotPink);
+					this.DrawTransparentImage(bitmap20, 0, 0, graphics20, Color.HotPink);
 					graphic20.Dispose();
 					bitmap20.Dispose();
 					graphics20.Dispose();
@@ -534,7 +532,7 @@ namespace FlipSlide
 					this.Img_megb4 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob4 = true;
 					this.draw_current3(0, 0, graphic21);
-					this.DrawTransparentImage((Image)bitmap21, 0, 0, graphics21, Color.HotPink);
+					this.DrawTransparentImage(bitmap21, 0, 0, graphics21, Color.HotPink);
 					graphic21.Dispose();
 					bitmap21.Dispose();
 					graphics21.Dispose();
@@ -553,7 +551,7 @@ namespace FlipSlide
 					this.Img_megb5 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_megb2.gif"));
 					this.is_infob5 = true;
 					this.draw_current3(0, 0, graphic22);
-					this.DrawTransparentImage((Image)bitmap22, 0, 0, graphics22, Color.HotPink);
+					this.DrawTransparentImage(bitmap22, 0, 0, graphics22, Color.HotPink);
 					graphic22.Dispose();
 					bitmap22.Dispose();
 					graphics22.Dispose();
@@ -574,7 +572,7 @@ namespace FlipSlide
 					this.Img_meg1 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info1 = true;
 					this.draw_current0(0, 0, graphic23);
-					this.DrawTransparentImage((Image)bitmap23, 0, 0, graphics23, Color.HotPink);
+					this.DrawTransparentImage(bitmap23, 0, 0, graphics23, Color.HotPink);
 					graphic23.Dispose();
 					bitmap23.Dispose();
 					graphics23.Dispose();
@@ -593,7 +591,7 @@ namespace FlipSlide
 					this.Img_meg2 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info2 = true;
 					this.draw_current0(0, 0, graphic24);
-					this.DrawTransparentImage((Image)bitmap24, 0, 0, graphics24, Color.HotPink);
+					this.DrawTransparentImage(bitmap24, 0, 0, graphics24, Color.HotPink);
 					graphic24.Dispose();
 					bitmap24.Dispose();
 					graphics24.Dispose();
@@ -612,7 +610,7 @@ namespace FlipSlide
 					this.Img_meg3 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info3 = true;
 					this.draw_current0(0, 0, graphic25);
-					this.DrawTransparentImage((Image)bitmap25, 0, 0, graphics25, Color.HotPink);
+					this.DrawTransparentImage(bitmap25, 0, 0, graphics25, Color.HotPink);
 					graphic25.Dispose();
 					bitmap25.Dispose();
 					graphics25.Dispose();
@@ -631,7 +629,7 @@ namespace FlipSlide
 					this.Img_meg4 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info4 = true;
 					this.draw_current0(0, 0, graphic26);
-					this.DrawTransparentImage((Image)bitmap26, 0, 0, graphics26, Color.HotPink);
+					this.DrawTransparentImage(bitmap26, 0, 0, graphics26, Color.HotPink);
 					graphic26.Dispose();
 					bitmap26.Dispose();
 					graphics26.Dispose();
@@ -650,7 +648,7 @@ namespace FlipSlide
 					this.Img_meg5 = new Bitmap(this.flthemepath + this.fltheme + this.FIXPIC("\\pda_meg2.gif"));
 					this.is_info5 = true;
 					this.draw_current0(0, 0, graphic27);
-					this.DrawTransparentImage((Image)bitmap27, 0, 0, graphics27, Color.HotPink);
+					this.DrawTransparentImage(bitmap27, 0, 0, graphics27, Color.HotPink);
 					graphic27.Dispose();
 					bitmap27.Dispose();
 					graphics27.Dispose();
@@ -668,7 +666,7 @@ namespace FlipSlide
 					this.isup = true;
 					// The up arrow offsets are scaled like the down arrow's below: it sits 58 px
 					// from the right and 240 px from the bottom, divided by screensize.
-					this.drawup((double)this.screenwidth - 58.0 / this.screensize, (double)this.screenheight - 240.0 / this.screensize, graphic28);
+					this.drawup(this.screenwidth - 58.0 / this.screensize, this.screenheight - 240.0 / this.screensize, graphic28);
 					graphic28.Dispose();
 					this.VolumeCurrent();
 					this.sclick.Play();
@@ -682,7 +680,7 @@ namespace FlipSlide
 					this.isdown = true;
 					// The down arrow offsets are scaled. With screensize 2, it sits 29 px from the
 					// right and 60 px from the bottom.
-					this.drawdown((double)this.screenwidth - 58.0 / this.screensize, (double)this.screenheight - 120.0 / this.screensize, graphic29);
+					this.drawdown(this.screenwidth - 58.0 / this.screensize, this.screenheight - 120.0 / this.screensize, graphic29);
 					graphic29.Dispose();
 					this.VolumeCurrent();
 					this.sclick.Play();
@@ -925,8 +923,7 @@ namespace FlipSlide
 			{
 				// This is the outer catch. The exception is discarded, so a failed image load or
 				// sound call leaves no trace and the tap simply stops partway.
-				System.Exception exception;
-				exception = new System.Exception();
+				Exception exp = new Exception();
 			}
 		}
 	}
