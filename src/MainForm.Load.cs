@@ -335,12 +335,12 @@ namespace FlipSlide
                     string strFields = sr.ReadLine();
                     sr.Close();
                     int strval = Convert.ToInt32(strFields);
-                    if (strval == 0) { strval = 0; }
-                    if (strval == 858993459) { strval = 20; }
-                    if (strval == 1717986918) { strval = 40; }
-                    if (strval == -1717986919) { strval = 60; }
-                    if (strval == -858993460) { strval = 80; }
-                    if (strval == -1) { strval = 100; }
+                    if (strval == (int)Volumes.OFF) { strval = 0; }
+                    if (strval == (int)Volumes.LOW) { strval = 20; }
+                    if (strval == (int)Volumes.NORMAL) { strval = 40; }
+                    if (strval == (int)Volumes.MEDIUM) { strval = 60; }
+                    if (strval == (int)Volumes.HIGH) { strval = 80; }
+                    if (strval == (int)Volumes.VERY_HIGH) { strval = 100; }
                     sclick.SetVolume(Convert.ToUInt32(strval));
                     sslide.SetVolume(Convert.ToUInt32(strval));
                     serror.SetVolume(Convert.ToUInt32(strval));
@@ -348,9 +348,9 @@ namespace FlipSlide
                 }
                 else
                 {
-                    sclick.SetVolume(Convert.ToUInt32((Int32)40));
-                    sslide.SetVolume(Convert.ToUInt32((Int32)40));
-                    serror.SetVolume(Convert.ToUInt32((Int32)40));
+                    sclick.SetVolume(40);
+                    sslide.SetVolume(40);
+                    serror.SetVolume(40);
                     progressval = 40;
                 }
             }
@@ -381,19 +381,18 @@ namespace FlipSlide
             Int32 maxlines = 0;
             string progpath = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
             if (progpath == "") { progpath = "\\Windows\\Start Menu\\Programs"; }
-            List<String> fileList1 = new List<String>();
-            fileList1.Clear();
-            ADDFILES(progpath, fileList1);
+            List<String> files = new List<String>();
+            ADDFILES(progpath, files);
             try { foreach (string f in fileList) { try { progs[maxlines, 1] = f; progs[maxlines, 0] = f.Replace(progpath + Path.DirectorySeparatorChar, ""); progs[maxlines, 0] = progs[maxlines, 0].Replace(".lnk", ""); if (progs[maxlines, 0].Length > 13) { progs[maxlines, 0] = progs[maxlines, 0].Substring(0, 13); } maxlines = maxlines + 1; } catch { Exception exp = new Exception(); } } }
             catch { Exception exp = new Exception(); }
             progmax = maxlines - 5;
         }
 
-        private void ADDFILES(string folderName, List<String> _searchPatternList)
+        private void ADDFILES(string folderName, List<String> files)
         {
-            _searchPatternList.AddRange(Directory.GetFiles(folderName));
-            _searchPatternList.Sort();
-            fileList = _searchPatternList.ToArray();
+            files.AddRange(Directory.GetFiles(folderName));
+            files.Sort();
+            fileList = files.ToArray();
         }
 
         private void EVENTCHECK()
@@ -401,7 +400,7 @@ namespace FlipSlide
             #region Get Attributes
             SYSTEM_POWER_STATUS_EX ps = new SYSTEM_POWER_STATUS_EX();
             GetSystemPowerStatusEx(ps, false);
-            if (Convert.ToInt32(ps.BatteryLifePercent) > 0 && Convert.ToInt32(ps.BatteryLifePercent) < 101) { Int32 ttime = Convert.ToInt32(ps.BatteryLifePercent); battery = ttime.ToString(); }
+            if (Convert.ToInt32(ps.BatteryLifePercent) > 0 && Convert.ToInt32(ps.BatteryLifePercent) < 101) { battery = ps.BatteryLifePercent.ToString(); }
             #endregion
 
             #region Sets up Time Changed
@@ -457,7 +456,7 @@ namespace FlipSlide
         {
             SYSTEM_POWER_STATUS_EX ps = new SYSTEM_POWER_STATUS_EX();
             GetSystemPowerStatusEx(ps, false);
-            if (Convert.ToInt32(ps.BatteryLifePercent) > 0 && Convert.ToInt32(ps.BatteryLifePercent) < 101) { Int32 ttime = Convert.ToInt32(ps.BatteryLifePercent); battery = ttime.ToString(); }
+            if (Convert.ToInt32(ps.BatteryLifePercent) > 0 && Convert.ToInt32(ps.BatteryLifePercent) < 101) { battery = ps.BatteryLifePercent.ToString(); }
         }
 
         private void mail1_Changed(object sender, ChangeEventArgs args)
