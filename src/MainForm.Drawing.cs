@@ -106,7 +106,7 @@ namespace FlipSlide
 
             // Unlike the other helpers this one scales the image, using progressval as the width
             // and progressh as the height, so the bar's drawn length follows progressval.
-            DrawTransparentImageScale(Img_progress, (int)x,(int)y , paint, Color.White, (int)progressval, progressh );
+            DrawTransparentImageScale(Img_progress, (int)x,(int)y , paint, Color.White, progressval, progressh );
 
         }
 
@@ -361,7 +361,7 @@ namespace FlipSlide
                     Graphics tempg = Graphics.FromImage(tempimg);
                     Graphics paint = this.CreateGraphics();
 
-                   draw_current3(0, 0, tempg); ;
+                    draw_current3(0, 0, tempg);
 
                     DrawTransparentImage(tempimg, 0, 0, paint, Color.HotPink);
 

@@ -225,9 +225,7 @@ namespace FlipSlide
 		/// </summary>
 		public static bool ShellExecute(string ExeName, string CmdLine)
 		{
-			Process pr = null;
- 
-			pr = Process.Start (ExeName,  CmdLine );
+			Process pr = Process.Start(ExeName, CmdLine);
 			if(pr.Id == 0)
 				return false;
 			else
@@ -251,14 +249,13 @@ namespace FlipSlide
 			drawtasks(tasksx+x,tasksy+y,g);
 			drawexit(exitx+x,exity+y,g);
 			DrawTransparentImage(Img_battery,exitx+x-(int)(105/screensize),exity+y+(int)(12/screensize),g,Color.White);
-			MainForm.SYSTEM_POWER_STATUS_EX powerStatus = new MainForm.SYSTEM_POWER_STATUS_EX();
+			SYSTEM_POWER_STATUS_EX powerStatus = new SYSTEM_POWER_STATUS_EX();
 			GetSystemPowerStatusEx(powerStatus, false);
 			// Only a reading from 1 to 100 is accepted. Any other value keeps the previous battery
 			// text.
 			if(Convert.ToInt32(powerStatus.BatteryLifePercent) > 0 && Convert.ToInt32(powerStatus.BatteryLifePercent) < 101)
 			{
-				int t = Convert.ToInt32(powerStatus.BatteryLifePercent);
-				battery = t.ToString();
+				battery = powerStatus.BatteryLifePercent.ToString();
 			}
 			g.DrawString(battery + "%",fntinfo3,br,exitx + x-(int)(84/screensize),exity + y+(int)(26/screensize));
 			stime = System.DateTime.Now.ToShortTimeString();
@@ -409,7 +406,7 @@ namespace FlipSlide
 		/// </summary>
 		private static string GETWEATHERPIC(string zipcode)
 		{
-			string Img_Weather = "";
+			string address = "";
 			StringBuilder sb = new StringBuilder();
 			byte[] byteArray = new byte[8192];
 			HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://xml.weather.yahoo.com/forecastrss?p=" + zipcode);
@@ -443,10 +440,10 @@ namespace FlipSlide
 			// opening quote.
 			int start = sb.ToString().IndexOf("<img src=\"") + 10;
 			int end = sb.ToString().IndexOf(".gif",start) + 4;
-			Img_Weather = sb.ToString().Substring(start,end-start);
+			address = sb.ToString().Substring(start,end-start);
 		}
 		
-		return Img_Weather;
+		return address;
 		
 		}
 
@@ -873,7 +870,7 @@ namespace FlipSlide
 		{
 		  // Set color of bmp transparent for Graphics e.
 			float t = progressw;
-			t = t / 100 * (float)(sx);
+			t = t / 100 * sx;
 			sx = (int)(t);
 		  System.Drawing.Imaging.ImageAttributes imageAttr = new System.Drawing.Imaging.ImageAttributes();
 
