@@ -62,7 +62,7 @@ namespace FlipSlide
                                 flvideo = flvideoo;
                                 //close form
                                 SAVECURRENT();
-                                sdefault = false; ;
+                                sdefault = false;
                             }
                             if (smusicr_pressed())
                             {
@@ -515,18 +515,18 @@ namespace FlipSlide
                         {
                             if ((mdownloc - Control.MousePosition.X) < (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 4))
                             {
-                                //screen 0
-                                Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
-                                Graphics g_screen0 = Graphics.FromImage(Img_screen0);
+                                //screen 3
+                                Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
+                                Graphics g_screen3 = Graphics.FromImage(Img_screen3);
                                 Graphics screen = CreateGraphics();
 
                                 Img_megb1 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_megb.gif"));
                                 is_infob1 = false;
-                                draw_current3(0, 0, g_screen0);
+                                draw_current3(0, 0, g_screen3);
 
-                                DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
-                                g_screen0.Dispose();
-                                Img_screen0.Dispose();
+                                DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
+                                g_screen3.Dispose();
+                                Img_screen3.Dispose();
                                 screen.Dispose();
 
                                 #region startprogram
@@ -731,8 +731,8 @@ namespace FlipSlide
                     //sdefault
                     if (is_sdefault)
                     {
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        Bitmap Img_screen5 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen5 = Graphics.FromImage(Img_screen5);
                         Graphics screen = CreateGraphics();
 
                         Img_sdefault = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_sdefault.gif"));
@@ -742,10 +742,10 @@ namespace FlipSlide
                         {
                             sdefault = true;
                         }
-                        draw_current5(0, 0, g_screen3);
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        draw_current5(0, 0, g_screen5);
+                        DrawTransparentImage(Img_screen5, 0, 0, screen, Color.HotPink);
+                        g_screen5.Dispose();
+                        Img_screen5.Dispose();
                         screen.Dispose();
                     }
 
@@ -1136,82 +1136,82 @@ namespace FlipSlide
                     #region shortcut-buttons
                     if (is_info1)
                     {
-                        //screen 3
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_meg1 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info1 = false;
-                        draw_current0(0, 0, g_screen3);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
                     if (is_info2)
                     {
-                        //screen 3
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_meg2 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info2 = false;
-                        draw_current0(0, 0, g_screen3);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
                     if (is_info3)
                     {
-                        //screen 3
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_meg3 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info3 = false;
-                        draw_current0(0, 0, g_screen3);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
                     if (is_info4)
                     {
-                        //screen 3
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_meg4 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info4 = false;
-                        draw_current0(0, 0, g_screen3);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
                     if (is_info5)
                     {
-                        //screen 3
-                        Bitmap Img_screen3 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen3 = Graphics.FromImage(Img_screen3);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_meg5 = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_meg.gif"));
                         is_info5 = false;
-                        draw_current0(0, 0, g_screen3);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen3, 0, 0, screen, Color.HotPink);
-                        g_screen3.Dispose();
-                        Img_screen3.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
 
@@ -1314,19 +1314,19 @@ namespace FlipSlide
 
                         if (cbluetooth_pressed())
                         {
-                            string cbluetooth = flbluetooth;
-                            string cbluetooth2 = "";
+                            string program = flbluetooth;
+                            string arguments = "";
                             // A stored shortcut may hold the program path and its arguments joined
                             // by the marker ~@. The text after the first ~@ is passed as
                             // arguments. For example, "prog.exe~@-x" runs prog.exe with -x. The
                             // other shortcuts below do the same.
-                            if (cbluetooth.IndexOf("~@") > -1)
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int cbluetooth3 = cbluetooth.IndexOf("~@");
-                                cbluetooth2 = cbluetooth.Substring(cbluetooth3 + 2);
-                                cbluetooth = cbluetooth.Substring(0, cbluetooth3);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(cbluetooth, cbluetooth2);
+                            ShellExecute(program, arguments);
                         }
 
                     }
@@ -1334,14 +1334,14 @@ namespace FlipSlide
                     //up
                     if (isup)
                     {
-                        //screen 1
-                        Bitmap Img_screen1 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen1 = Graphics.FromImage(Img_screen1);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_up = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_up.gif"));
                         isup = false;
-                        drawup(screenwidth - 58 / screensize, screenheight-240/screensize, g_screen1);
+                        drawup(screenwidth - 58 / screensize, screenheight-240/screensize, g_screen0);
                         if (up_pressed())
                         {
                             // One pair of arrows scrolls the appointment list and the task list
@@ -1357,24 +1357,24 @@ namespace FlipSlide
                         }
                         
              
-                        draw_current0(0, 0, g_screen1);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen1, 0, 0, screen, Color.HotPink);
-                        g_screen1.Dispose();
-                        Img_screen1.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
                     //down
                     if (isdown)
                     {
-                        //screen 1
-                        Bitmap Img_screen1 = new Bitmap(screenwidth, screenheight);
-                        Graphics g_screen1 = Graphics.FromImage(Img_screen1);
+                        //screen 0
+                        Bitmap Img_screen0 = new Bitmap(screenwidth, screenheight);
+                        Graphics g_screen0 = Graphics.FromImage(Img_screen0);
                         Graphics screen = CreateGraphics();
 
                         Img_down = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_down.gif"));
                         isdown = false;
-                        drawdown(screenwidth - 58 / screensize, screenheight-120/screensize, g_screen1);
+                        drawdown(screenwidth - 58 / screensize, screenheight-120/screensize, g_screen0);
                         // caldown is recomputed on each down press. With 5 appointment rows shown,
                         // 12 appointments give a limit of 7. With fewer than 5, caldown is
                         // negative and calindex does not move.
@@ -1392,11 +1392,11 @@ namespace FlipSlide
                         }
                         
                       
-                        draw_current0(0, 0, g_screen1);
+                        draw_current0(0, 0, g_screen0);
 
-                        DrawTransparentImage(Img_screen1, 0, 0, screen, Color.HotPink);
-                        g_screen1.Dispose();
-                        Img_screen1.Dispose();
+                        DrawTransparentImage(Img_screen0, 0, 0, screen, Color.HotPink);
+                        g_screen0.Dispose();
+                        Img_screen0.Dispose();
                         screen.Dispose();
                     }
 
@@ -1412,15 +1412,15 @@ namespace FlipSlide
 
                         if (cinternet_pressed())
                         {
-                            string cinternet = flinternet;
-                            string cinternet2 = "";
-                            if (cinternet.IndexOf("~@") > -1)
+                            string program = flinternet;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int cinternet3 = cinternet.IndexOf("~@");
-                                cinternet2 = cinternet.Substring(cinternet3 + 2);
-                                cinternet = cinternet.Substring(0, cinternet3);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(cinternet, cinternet2);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //cmail
@@ -1435,15 +1435,15 @@ namespace FlipSlide
 
                         if (cmail_pressed())
                         {
-                            string cmail = flemail;
-                            string cmail2 = "";
-                            if (cmail.IndexOf("~@") > -1)
+                            string program = flemail;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int cmail3 = cmail.IndexOf("~@");
-                                cmail2 = cmail.Substring(cmail3 + 2);
-                                cmail = cmail.Substring(0, cmail3);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(cmail, cmail2);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //csync
@@ -1458,15 +1458,15 @@ namespace FlipSlide
 
                         if (csync_pressed())
                         {
-                            string csync = flsync;
-                            string csync2 = "";
-                            if (csync.IndexOf("~@") > -1)
+                            string program = flsync;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int csync3 = csync.IndexOf("~@");
-                                csync2 = csync.Substring(csync3 + 2);
-                                csync = csync.Substring(0, csync3);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(csync, csync2);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //cwifi
@@ -1481,15 +1481,15 @@ namespace FlipSlide
 
                         if (cwifi_pressed())
                         {
-                            string cwifi = flwifi;
-                            string cwifi2 = "";
-                            if (cwifi.IndexOf("~@") > -1)
+                            string program = flwifi;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int cwifi3 = cwifi.IndexOf("~@");
-                                cwifi2 = cwifi.Substring(cwifi3 + 2);
-                                cwifi = cwifi.Substring(0, cwifi3);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(cwifi, cwifi2);
+                            ShellExecute(program, arguments);
                         }
                     }
 
@@ -1507,15 +1507,15 @@ namespace FlipSlide
 
                         if (emusic_pressed())
                         {
-                            string flmusic2 = flmusic;
-                            string flmusic3 = "";
-                            if (flmusic2.IndexOf("~@") > -1)
+                            string program = flmusic;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flmusic4 = flmusic2.IndexOf("~@");
-                                flmusic3 = flmusic2.Substring(flmusic4 + 2);
-                                flmusic2 = flmusic2.Substring(0, flmusic4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flmusic2, flmusic3);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //enter2 / epictures
@@ -1531,15 +1531,15 @@ namespace FlipSlide
 
                         if (epictures_pressed())
                         {
-                            string flpics2 = flpics;
-                            string flpics3 = "";
-                            if (flpics2.IndexOf("~@") > -1)
+                            string program = flpics;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flpics4 = flpics2.IndexOf("~@");
-                                flpics3 = flpics2.Substring(flpics4 + 2);
-                                flpics2 = flpics2.Substring(0, flpics4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flpics2, flpics3);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //enter3 / egames
@@ -1569,15 +1569,15 @@ namespace FlipSlide
                         if(evideos_pressed())
                         { 
 
-                                                string flvideo2 = flvideo;
-                        string flvideo3 = "";
-                        if (flvideo2.IndexOf("~@") > -1)
+                        string program = flvideo;
+                        string arguments = "";
+                        if (program.IndexOf("~@") > -1)
                         {
-                            int flvideo4 = flvideo2.IndexOf("~@");
-                            flvideo3 = flvideo2.Substring(flvideo4 + 2);
-                            flvideo2 = flvideo2.Substring(0, flvideo4);
+                            int marker = program.IndexOf("~@");
+                            arguments = program.Substring(marker + 2);
+                            program = program.Substring(0, marker);
                         }
-                        ShellExecute(flvideo2, flvideo3);
+                        ShellExecute(program, arguments);
                         }
 
                     }
@@ -1595,15 +1595,15 @@ namespace FlipSlide
                         if (orgcal_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"calendar")
-                            string flcal2 = flcal;
-                            string flcal3 = "";
-                            if (flcal2.IndexOf("~@") > -1)
+                            string program = flcal;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flcal4 = flcal2.IndexOf("~@");
-                                flcal3 = flcal2.Substring(flcal4 + 2);
-                                flcal2 = flcal2.Substring(0, flcal4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flcal2, flcal3);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //orgcontact
@@ -1619,15 +1619,15 @@ namespace FlipSlide
                         if (orgcontact_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"contacts")
-                            string flcontact2 = flcontact;
-                            string flcontact3 = "";
-                            if (flcontact2.IndexOf("~@") > -1)
+                            string program = flcontact;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flcontact4 = flcontact2.IndexOf("~@");
-                                flcontact3 = flcontact2.Substring(flcontact4 + 2);
-                                flcontact2 = flcontact2.Substring(0, flcontact4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flcontact2, flcontact3);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //orgnotes
@@ -1642,15 +1642,15 @@ namespace FlipSlide
                         if (orgnotes_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"notes")
-                            string flnotes2 = flnotes;
-                            string flnotes3 = "";
-                            if (flnotes2.IndexOf("~@") > -1)
+                            string program = flnotes;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flnotes4 = flnotes2.IndexOf("~@");
-                                flnotes3 = flnotes2.Substring(flnotes4 + 2);
-                                flnotes2 = flnotes2.Substring(0, flnotes4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flnotes2, flnotes3);
+                            ShellExecute(program, arguments);
                         }
                     }
                     //orgtasks
@@ -1666,15 +1666,15 @@ namespace FlipSlide
                         if (orgtasks_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"tasks")
-                            string fltasks2 = fltasks;
-                            string fltasks3 = "";
-                            if (fltasks2.IndexOf("~@") > -1)
+                            string program = fltasks;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int fltasks4 = fltasks2.IndexOf("~@");
-                                fltasks3 = fltasks2.Substring(fltasks4 + 2);
-                                fltasks2 = fltasks2.Substring(0, fltasks4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(fltasks2, fltasks3);
+                            ShellExecute(program, arguments);
 
                         }
                     }
@@ -1712,22 +1712,21 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
                         Img_email = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_email.gif"));
-                        isemail = true;
                         drawemail(emailx, emaily, g);
                         g.Dispose();
                         isemail = false;
                         if (email_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"email")
-                            string flemail2 = flemail;
-                            string flemail3 = "";
-                            if (flemail2.IndexOf("~@") > -1)
+                            string program = flemail;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flemail4 = flemail2.IndexOf("~@");
-                                flemail3 = flemail2.Substring(flemail4 + 2);
-                                flemail2 = flemail2.Substring(0, flemail4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flemail2, flemail3);
+                            ShellExecute(program, arguments);
                         }
                         
                     }
@@ -1736,22 +1735,21 @@ namespace FlipSlide
                     {
                         Graphics g = CreateGraphics();
                         Img_phone = new Bitmap(flthemepath + fltheme + FIXPIC("\\pda_phone.gif"));
-                        isphone = true;
                         drawphone(phonex, phoney, g);
                         g.Dispose();
                         isphone = false;
                         if (phone_pressed())
                         {
                             //pre-defined unless changed by user quickbuttons or copy batch file into programs(naming must be"phone")
-                            string flphone2 = flphone;
-                            string flphone3 = "";
-                            if (flphone2.IndexOf("~@") > -1)
+                            string program = flphone;
+                            string arguments = "";
+                            if (program.IndexOf("~@") > -1)
                             {
-                                int flphone4 = flphone2.IndexOf("~@");
-                                flphone3 = flphone2.Substring(flphone4 + 2);
-                                flphone2 = flphone2.Substring(0, flphone4);
+                                int marker = program.IndexOf("~@");
+                                arguments = program.Substring(marker + 2);
+                                program = program.Substring(0, marker);
                             }
-                            ShellExecute(flphone2, flphone3);
+                            ShellExecute(program, arguments);
                         }
                     }
 
@@ -1943,7 +1941,7 @@ namespace FlipSlide
                 isepictures = false;
                 isevideos = false;
                 isorgcal = false;
-                isorgcontact = false; ;
+                isorgcontact = false;
                 isorgtask = false;
                 isorgnotes = false;
                 iscbluetooth = false;
