@@ -55,7 +55,7 @@ namespace FlipSlide
 							Exception exp = new Exception();
 						}
 					}
-					else if (!noflipdown)
+					else
 					{
 						// This is the other half of the toggle. It always runs when the first
 						// branch does not, so each tap with current at 3 flips noflipdown.
